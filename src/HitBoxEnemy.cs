@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HitBoxEnemy : MonoBehaviour {
+	
+	public void ondamage(){
+		Destroy(this.gameObject);
+	}
+}
