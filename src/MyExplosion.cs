@@ -25,7 +25,7 @@ public class MyExplosion : MonoBehaviour {
 		foreach (Collider col in cols){
 			// Falloff is 1 at the center and 0 at Radius. For example, with Radius 10 and distance
 			// 4, force is (10-4)/10 = 0.6.
-			float force = Radius - Vector3.Distance(col.transform.position, transform.position + CenterOffset);
+			float force = System.Math.Max(0, Radius - Vector3.Distance(col.transform.position, transform.position + CenterOffset));
 			force /= Radius;
 			// Keeping our own y makes transform.forward horizontal and pointed at this collider.
 			// The Forward pushes depend on this running first.
