@@ -43,7 +43,7 @@ public class MyExplosion : MonoBehaviour {
 				if(col.GetComponent<Rigidbody>().isKinematic==true && col.gameObject.tag=="Trafficcarparts" ){
 					// The kinematic part is cloned as loose debris that lives 5 seconds, and the
 					// original is hidden.
-					GameObject carpart = (GameObject)Instantiate(col.gameObject,col.gameObject.transform.position,col.gameObject.transform.rotation);
+					GameObject carpart = Instantiate(col.gameObject,col.gameObject.transform.position,col.gameObject.transform.rotation);
 					carpart.GetComponent<Rigidbody>().isKinematic=false;
 					if(carpart.GetComponent<Rigidbody>()!=null){
 						switch(forceDirection){
